@@ -43,6 +43,7 @@ public class menu : MonoBehaviour
     public Share shareClass;
     public int playerHealth;
     public static bool isPlay = false;
+    public const string gamePageUrl = "https://play.google.com/store/apps/details?id=com.zenronor.commando.shooting.shooter.free";
 
     float SW = Screen.width;
     float SH = Screen.height;
@@ -172,7 +173,7 @@ public class menu : MonoBehaviour
             if (GUI.Button(texAppR, string.Empty, texApp))
                 Application.OpenURL("https://play.google.com/store/apps/developer?id=zenronor+games");
             if (GUI.Button(texShareR, string.Empty, texShare))
-                Application.OpenURL("https://play.google.com/store/apps/details?id=com.zenronor.commando.shooting.shooter.free");
+                Application.OpenURL(gamePageUrl);
         }
         else
         {
