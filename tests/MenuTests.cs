@@ -76,4 +76,8 @@ public class MenuTests
     [Fact]
     public void ShowAdLabelOnlyInClickFrame() =>
         Assert.EndsWith("Label click (0, 0, 100, 100)\nframe -\nButton Show Ads (50, 50, 200, 200)\n", Play("showAd", "100,100", "-"));
+
+    [Fact]
+    public void MenuShowsOneInterstitial() =>
+        Assert.Matches("^InterstitialAd.LoadAd (ca-app-pub-3940256099942544/1033173712)\nInterstitialAd.Show \\1\nframe", Play("-"));
 }
