@@ -45,9 +45,6 @@ public class menu : MonoBehaviour
     public static bool isPlay = false;
     public const string gamePageUrl = "https://play.google.com/store/apps/details?id=com.zenronor.commando.shooting.shooter.free";
 
-    float SW = Screen.width;
-    float SH = Screen.height;
-
     Rect rectTryMe = new Rect(0f, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
 
     bool istexTryMe = true;
@@ -177,16 +174,15 @@ public class menu : MonoBehaviour
         }
         else
         {
-            // The quit dialog uses the SW and SH values captured when the component was built, not
-            // the native layout size, so these fractions are taken in pixels and then scaled again
-            // by GUI.matrix.
-            GUI.DrawTexture(new Rect(SW * 0.25f, SH * 0.25f, SW * 0.55f, SH * 0.55f), texBGQuit);
+            // The quit dialog's fractions are of the native layout size, so GUI.matrix scales it
+            // once, like the rest of the menu.
+            GUI.DrawTexture(new Rect(nativeWidth * 0.25f, nativeHeight * 0.25f, nativeWidth * 0.55f, nativeHeight * 0.55f), texBGQuit);
 
-            if (GUI.Button(new Rect(SW * 0.3f, SH * 0.3f + SH * 0.3f, SW * 0.13f, SH * 0.13f), string.Empty, texQuit))
+            if (GUI.Button(new Rect(nativeWidth * 0.3f, nativeHeight * 0.3f + nativeHeight * 0.3f, nativeWidth * 0.13f, nativeHeight * 0.13f), string.Empty, texQuit))
             {
-
+                Application.Quit();
             }
-            if (GUI.Button(new Rect(SW * 0.3f + SW * 0.325f, SH * 0.3f + SH * 0.3f, SW * 0.13f, SH * 0.13f), string.Empty, texNo))
+            if (GUI.Button(new Rect(nativeWidth * 0.3f + nativeWidth * 0.325f, nativeHeight * 0.3f + nativeHeight * 0.3f, nativeWidth * 0.13f, nativeHeight * 0.13f), string.Empty, texNo))
                 isQuit = false;
         }
 

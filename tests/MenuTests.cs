@@ -80,4 +80,14 @@ public class MenuTests
     [Fact]
     public void MenuShowsOneInterstitial() =>
         Assert.Matches("^InterstitialAd.LoadAd (ca-app-pub-3940256099942544/1033173712)\nInterstitialAd.Show \\1\nframe", Play("-"));
+
+    [Fact]
+    public void QuitDialogFitsScreenAndExitsOrCloses()
+    {
+        menu.isQuit = true;
+        string output = Play("1920x1200", "700,790", "1300,790", "-");
+        Assert.Contains("DrawTexture texQuit (480, 300, 1056, 660)\nButton exit (576, 720", output);
+        Assert.Contains("Application.Quit\nButton no (1200, 720", output);
+        Assert.Contains("frame -\nDrawTexture texTitle", output);
+    }
 }
