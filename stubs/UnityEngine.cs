@@ -225,7 +225,7 @@ public class WaitForSeconds(float seconds)
 }
 
 /// <summary>A Java object on the Android device: each call prints "class.method(args)".</summary>
-public class AndroidJavaObject(string className, params object[] args)
+public class AndroidJavaObject(string className)
 {
     public void Call(string methodName, params object[] args) => Console.WriteLine(className + "." + methodName + "(" + string.Join(", ", args) + ")");
 
