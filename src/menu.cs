@@ -101,10 +101,10 @@ public class menu : MonoBehaviour
         // Music state is polled every frame, so a toggle in OnGUI takes effect on the next Update
         // without a direct call.
         if (PlayerPrefs.GetString("MusicOn") == "True")
-            MenuAudio.gameObject.SetActive(true);
+            MenuAudio.SetActive(true);
 
         if (PlayerPrefs.GetString("MusicOn") == "False")
-            MenuAudio.gameObject.SetActive(false);
+            MenuAudio.SetActive(false);
     }
 
     void OnGUI()

@@ -40,7 +40,6 @@ public class GameObject : Object
         scene.Add(this);
     }
 
-    public GameObject gameObject => this;
     public bool activeSelf { get; private set; } = true;
     public static GameObject Find(string name) => scene.Find(o => o.activeSelf && o.name == name);
 
